@@ -44,9 +44,9 @@ namespace TruthTable
         }
 
         /// <summary>
-        /// Builds the tree in two passes. The first pass drops parentheses and adds ")" after each
-        /// variable that follows another one. The second pass cuts the text at ")" and combines
-        /// each segment with the stacks.
+        /// Builds the tree in two passes. The first pass doubles parentheses and adds ")" after
+        /// each variable that follows another one since the last parenthesis. The second pass cuts
+        /// the text at ")" and combines each segment with the stacks.
         /// </summary>
         public BoolNode Parse()
         {
@@ -55,28 +55,24 @@ namespace TruthTable
             var variables = new List<char>() { 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', '1', '0' };
             String t_corrected = string.Empty;
             bool inBracket = false;
-            // Split removes every parenthesis, so the check on line 50 never sees one. Only the
-            // ")" inserted on line 57 survives into the second pass.
-            foreach (string subq in this.expression.Split(new char[] { '(', ')' }))
+            // Each bracket is copied twice, so adjacent brackets leave the empty segments that
+            // fold a bracketed pair in the second pass, and inBracket resets at every bracket.
+            foreach (char c in this.expression)
             {
-                foreach (char c in subq)
+                if (new List<char>() { '(', ')' }.Contains(c))
                 {
-                    if (new List<char>() { '(', ')' }.Contains(c))
-                    {
-                        t_corrected = t_corrected + c;
-                        inBracket = false;
-                    }
-                    // inBracket carries across segments. Example: "(A&B)|C" gives the segments "",
-                    // "A&B" and "|C", which become "A&B)|C)".
-                    if (inBracket && variables.Contains(c))
-                    {
-                        t_corrected = t_corrected + c + ")";
-                    }
-                    else
-                    {
-                        t_corrected = t_corrected + c;
-                        if (variables.Contains(c)) inBracket = true;
-                    }
+                    t_corrected = t_corrected + c;
+                    inBracket = false;
+                }
+                // Example: "(A&B)|C" becomes "((A&B)))|C".
+                if (inBracket && variables.Contains(c))
+                {
+                    t_corrected = t_corrected + c + ")";
+                }
+                else
+                {
+                    t_corrected = t_corrected + c;
+                    if (variables.Contains(c)) inBracket = true;
                 }
             }
             this.expression = t_corrected;

@@ -42,6 +42,17 @@ namespace TruthTable.Tests
         }
 
         [Fact]
+        public void BracketsGroup()
+        {
+            string output = Run("(A|B)&(C|D)", "q");
+            Assert.Contains(" A │ B │ C │ D │ (A | B) & (C | D)\n", output);
+            Assert.Contains(" 0 │ 0 │ 1 │ 1 │ False", output);
+            Assert.Contains(" 0 │ 1 │ 0 │ 0 │ False", output);
+            Assert.Contains(" 1 │ 0 │ 0 │ 1 │ True", output);
+            Assert.Equal(9, Regex.Matches(output, "│ True").Count);
+        }
+
+        [Fact]
         public void WordOperatorsGiveTheTablesOfTheirSymbols()
         {
             Assert.Equal(Run("A !& B", "q"), Run("a nand b", "q"));
