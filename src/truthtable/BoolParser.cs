@@ -202,11 +202,11 @@ namespace TruthTable
                     BoolNode left = nodes.Pop();
                     nodes.Push(new BoolNode(ops.Pop(), left, right));
                 }
-                // Throws InvalidOperationException when the node stack is empty. This exception is
-                // not converted to ParseException.
+                // Throws InvalidOperationException when the node stack is empty. The catch below
+                // converts it to ParseException.
                 return nodes.Pop();
             }
-            catch (System.EntryPointNotFoundException e)
+            catch (System.InvalidOperationException e)
             {
                 throw new ParseException("Invalid Expression: " + this.expression, e);
             }

@@ -80,7 +80,17 @@ namespace TruthTable.Tests
             string output = Run("A & C", "q");
             Assert.Contains("There´s an Error in your Expression!", output);
             Assert.Contains("Probably you forgot ()?", output);
-            Assert.EndsWith("Exit: Q\n ->", output.Replace("\r", ""));
+            Assert.EndsWith("Exit: Q\n ->", output);
+        }
+
+        [Fact]
+        public void InvalidInputPrintsTheErrorAndPromptsAgain()
+        {
+            string output = Run("", "xyz", "q");
+            Assert.Equal(2, Regex.Matches(output, "There´s an Error in your Expression!").Count);
+            Assert.Contains("Invalid Expression: \n", output);
+            Assert.Contains("Invalid Expression: XYZ\n", output);
+            Assert.EndsWith("Exit: Q\n ->", output);
         }
 
         [Fact]
