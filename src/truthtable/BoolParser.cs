@@ -18,9 +18,9 @@ namespace TruthTable
 
         public BoolParser(string expr)
         {
-            // Spaces are removed and letters upper-cased first, so the word matches below ignore
-            // case and spacing, e.g. "a nand b" becomes "A!&B".
-            expr = expr.Replace(" ", string.Empty).ToUpper();
+            // Letters are upper-cased first, so the word matches below ignore case, e.g. "a nand b"
+            // becomes "A!&B". Spaces are removed only at the end, so "C IMP A" is not read as CIMP.
+            expr = expr.ToUpper();
             // Longer words must be replaced before the words they contain: CONVIMPLIES and CIMP
             // come before IMP, XNOR before NOR before XOR before OR, and NAND before AND. Swapping
             // them would leave stray letters such as "X" or "N".
@@ -40,7 +40,7 @@ namespace TruthTable
             if (expr.Contains("TRUE")) expr = expr.Replace("TRUE", "1");
             if (expr.Contains("FALSE")) expr = expr.Replace("FALSE", "0");
 
-            this.expression = expr;
+            this.expression = expr.Replace(" ", string.Empty);
         }
 
         /// <summary>

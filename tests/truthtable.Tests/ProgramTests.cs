@@ -58,6 +58,7 @@ namespace TruthTable.Tests
             Assert.Equal(Run("A !& B", "q"), Run("a nand b", "q"));
             Assert.Equal(Run("A ^ B", "q"), Run("a xor b", "q"));
             Assert.Equal(Run("A & 1", "q"), Run("A & TRUE", "q"));
+            Assert.Equal(Run("A & C > B", "q"), Run("a & c implies b", "q"));
             Assert.Contains(" 1 │ 1 │ False", Run("a nand b", "q"));
         }
 
