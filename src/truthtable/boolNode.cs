@@ -51,6 +51,8 @@ namespace TruthTable {
         /// therefore pass at least as many values as the highest letter used.
         /// </summary>
         public bool Solve(params bool[] vals) {
+            // A lone operand has no operator to read it, so it is solved as "operand & 1".
+            if (this.left == null) return new BoolNode("&", this, new BoolNode("1")).Solve(vals);
             string right, left;
             bool val1 = false, val2 = false;
             // Tokens are separated by single spaces, so an operand's Value must contain no spaces.

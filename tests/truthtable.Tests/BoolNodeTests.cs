@@ -28,6 +28,7 @@ namespace TruthTable.Tests
             Assert.True(Solve("&", "A", "1", true));
             Assert.False(Solve("|", "0", "A", false));
             Assert.True(Solve("&", "!A", "B", false, true));
+            Assert.False(new BoolNode("!A").Solve(true));
 
             // The result of an inner operator comes back as text and is read again.
             var nested = new BoolNode("&", new BoolNode("|", new BoolNode("A"), new BoolNode("B")), new BoolNode("C"));
