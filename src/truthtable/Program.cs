@@ -10,8 +10,8 @@ namespace TruthTable
             Console.Title = "Truth Table";
             Console.Write(" ->");
             String expr = Console.ReadLine();
-            // The first input is evaluated before the loop checks for Q, so a first entry of "Q"
-            // is parsed as an expression.
+            // The first input is checked for Q, or the end of input, before the loop evaluates it.
+            exit = expr == null || expr.ToUpper() == "Q";
             while (!exit)
             {
                 // "help" and "?" match in any case and print the operator list instead of a table.
@@ -43,8 +43,8 @@ namespace TruthTable
                 Console.Write(" ->");
                 expr = Console.ReadLine();
                 // The quit check runs on each new line before the next evaluation. Any letter case
-                // of Q ends the loop.
-                if (expr.ToUpper() == "Q")
+                // of Q, or the end of input, ends the loop.
+                if (expr == null || expr.ToUpper() == "Q")
                 {
                     exit = true;
                 }
