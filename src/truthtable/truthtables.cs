@@ -565,9 +565,9 @@ namespace truthtable
             for (int i = 0; i < 16; i++)
             {
                 s += (i + 1) + ". ";
-                // Two spaces of padding for the one-digit row numbers, as in fourtable.
+                // One space of padding lines the one-digit row numbers up with rows 10 to 16.
                 if (i < 9)
-                    s += "  ";
+                    s += " ";
                 for (int j = 0; j < 4; j++)
                 {
 
