@@ -54,25 +54,25 @@ namespace TruthTable
             var operators = new List<char>() { '&', '|', '!', '^', '~', '>', '<' };
             var variables = new List<char>() { 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', '1', '0' };
             String t_corrected = string.Empty;
-            bool inBracket = false;
+            bool variableSeen = false;
             // Each bracket is copied twice, so adjacent brackets leave the empty segments that
-            // fold a bracketed pair in the second pass, and inBracket resets at every bracket.
+            // fold a bracketed pair in the second pass, and variableSeen resets at every bracket.
             foreach (char c in this.expression)
             {
                 if (new List<char>() { '(', ')' }.Contains(c))
                 {
                     t_corrected = t_corrected + c;
-                    inBracket = false;
+                    variableSeen = false;
                 }
                 // Example: "(A&B)|C" becomes "((A&B)))|C".
-                if (inBracket && variables.Contains(c))
+                if (variableSeen && variables.Contains(c))
                 {
                     t_corrected = t_corrected + c + ")";
                 }
                 else
                 {
                     t_corrected = t_corrected + c;
-                    if (variables.Contains(c)) inBracket = true;
+                    if (variables.Contains(c)) variableSeen = true;
                 }
             }
             this.expression = t_corrected;
@@ -87,7 +87,7 @@ namespace TruthTable
                 {
                     // Each segment is read as at most: optional "!", left variable, operator,
                     // optional "!", right variable.
-                    bool var_one = false, var_two = false, op_comp = false, rightNot = false, opOcc = false;
+                    bool var_one = false, var_two = false, op_comp = false, negateNext = false, opOcc = false;
                     string op = string.Empty;
                     BoolNode left = null, right = null;
 
@@ -103,20 +103,20 @@ namespace TruthTable
                             if (var_one || opOcc)
                             {
                                 var_two = true;
-                                if (rightNot)
+                                if (negateNext)
                                 {
                                     right = new BoolNode("!" + c.ToString());
-                                    rightNot = false;
+                                    negateNext = false;
                                 }
                                 else right = new BoolNode(c.ToString());
                             }
                             else
                             {
                                 var_one = true;
-                                if (rightNot)
+                                if (negateNext)
                                 {
                                     left = new BoolNode("!" + c.ToString());
-                                    rightNot = false;
+                                    negateNext = false;
                                 }
                                 else left = new BoolNode(c.ToString());
                             }
@@ -127,17 +127,17 @@ namespace TruthTable
                             // A first "!" negates the next token. If an operator follows, the "!"
                             // becomes part of that operator. A second "!" in a row is taken as the
                             // operator itself.
-                            if (c == '!' && !rightNot)
-                                rightNot = true;
+                            if (c == '!' && !negateNext)
+                                negateNext = true;
 
                             else
                             {
                                 op_comp = true;
                                 opOcc = true;
-                                if (rightNot)
+                                if (negateNext)
                                 {
                                     op = "!" + c;
-                                    rightNot = false;
+                                    negateNext = false;
                                 }
                                 else op = c.ToString();
                             }
