@@ -106,7 +106,7 @@ namespace TruthTable {
 
 
                     } else if (left == "0" || left == "1") {
-                        val1 = ((left == "0") ? 0 : 1) == 1;
+                        val1 = left == "1";
                     } else {
                         // Results of earlier operators come back on the stack as "True" or "False"
                         // from bool.ToString(), and Convert.ToBoolean parses them here.
@@ -152,7 +152,7 @@ namespace TruthTable {
 
 
                     } else if (right == "0" || right == "1") {
-                        val2 = ((right == "0") ? 0 : 1) == 1;
+                        val2 = right == "1";
                     } else {
                         val2 = Convert.ToBoolean(right);
                     }
