@@ -109,7 +109,7 @@ namespace truthtable
             {
                 // The letter is turned into a table row by subtracting 'A'. For example, 'B' - 'A'
                 // = 1.
-                index = (int)problem[1] - (int)'A';
+                index = problem[1] - 'A';
                 for (int i = 0; i < 4; i++)
                 {
                     temp[i] = !two[index, i];
@@ -118,7 +118,7 @@ namespace truthtable
             }
             else
             {
-                index = (int)problem[0] - (int)'A';
+                index = problem[0] - 'A';
                 for (int i = 0; i < 4; i++)
                 {
                     temp[i] = two[index, i];
@@ -275,7 +275,7 @@ namespace truthtable
             int index = -1;
             if (problem[0] == '~')
             {
-                index = (int)problem[1] - (int)'A';
+                index = problem[1] - 'A';
                 for (int i = 0; i < 8; i++)
                 {
                     tempth[i] = !three[index, i];
@@ -284,7 +284,7 @@ namespace truthtable
             }
             else
             {
-                index = (int)problem[0] - (int)'A';
+                index = problem[0] - 'A';
                 for (int i = 0; i < 8; i++)
                 {
                     tempth[i] = three[index, i];
@@ -433,7 +433,7 @@ namespace truthtable
             int index = -1;
             if (problem[0] == '~')
             {
-                index = (int)problem[1] - (int)'A';
+                index = problem[1] - 'A';
                 for (int i = 0; i < 16; i++)
                 {
                     tempf[i] = !four[index, i];
@@ -442,7 +442,7 @@ namespace truthtable
             }
             else
             {
-                index = (int)problem[0] - (int)'A';
+                index = problem[0] - 'A';
                 for (int i = 0; i < 16; i++)
                 {
                     tempf[i] = four[index, i];
