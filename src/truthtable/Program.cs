@@ -6,12 +6,11 @@ namespace TruthTable
     {
         static void Main(string[] args)
         {
-            bool exit = false;
             Console.Title = "Truth Table";
             Console.Write(" ->");
             String expr = Console.ReadLine();
             // The first input is checked for Q, or the end of input, before the loop evaluates it.
-            exit = expr == null || expr.ToUpper() == "Q";
+            bool exit = expr == null || expr.ToUpper() == "Q";
             while (!exit)
             {
                 // "help" and "?" match in any case and print the operator list instead of a table.
